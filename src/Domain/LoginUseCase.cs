@@ -1,0 +1,25 @@
+using demo_trade.Data.Repository;
+using demo_trade.Data.RemoteData.Entity;
+using demo_trade.Models;
+
+namespace demo_trade.Domain;
+
+public class LoginUseCase
+{
+    private ILoginRepository _loginRepository;
+        
+    public LoginUseCase(ILoginRepository loginRepository)
+    {
+        _loginRepository = loginRepository;
+    }
+
+    public User AutorizationByLoginAndPassword(UserLogin userLogin)
+    {
+        var user = _loginRepository.GetUserByLogin(userLogin.Login);
+        if (user == null)
+            throw new System.Security.Authentication.AuthenticationException("Пользователь не найден");
+        if (user.Userpassword != userLogin.Password)
+            throw new System.Security.Authentication.AuthenticationException("Пароли не совпадают");
+        return user;
+    }
+}

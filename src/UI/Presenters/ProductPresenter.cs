@@ -1,0 +1,34 @@
+using Avalonia.Media;
+using demo_trade.Models;
+
+namespace demo_trade.UI.Presenters;
+
+public class ProductPresenter
+{
+    public string ArticleNumber { get; set; }
+    public string Name { get; set; }
+    public string Description { get; set; }
+    public decimal Cost { get; set; }
+    public short? DiscountAmount { get; set; } 
+    public int? QuantityInStock { get; set; }
+    public  string? Image { get; set; }
+    public int? ProductMaxDiscount { get; set; }
+    public decimal? CostWithDiscount 
+    { 
+        get
+        {
+            const int percentToDecimal = 100;
+            decimal cost = Cost;
+            // Example: Cost 200 with DiscountAmount 15 gives 200 - 30 = 170; a null discount makes
+            // the whole result null.
+            decimal? discount = Cost * ((decimal?)DiscountAmount) / (decimal)percentToDecimal;
+            return cost - discount;
+        }
+    }
+    public Manufacturer Manufacturer { get; set; }
+    /// <summary>
+    /// Discounts of 15 and above get the highlighted background; ItemColorConverter highlights only
+    /// above 15.
+    /// </summary>
+    public SolidColorBrush ColorBackgroundItem => ((DiscountAmount ?? 0) < 15) ? new SolidColorBrush(Color.FromRgb(255, 255, 255), 1) : new SolidColorBrush(Color.FromRgb(255, 245, 0), 1);
+}
