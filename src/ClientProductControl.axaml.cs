@@ -22,7 +22,7 @@ public partial class ClientProductControl : ReactiveUserControl<ClientProductVie
     /// Shows the order dialog modally over this control's window and always answers the interaction
     /// with true once it closes, whatever the dialog returned.
     /// </summary>
-    private async Task DoShowOrderDialogAsync(InteractionContext<OrderShowDialogViewModel, bool> interaction)
+    private async Task DoShowOrderDialogAsync(IInteractionContext<OrderShowDialogViewModel, bool> interaction)
     {
         var dialog = new OrderShowDialog();
         dialog.DataContext = interaction.Input;

@@ -36,7 +36,7 @@ public class Ticket
             var fontBold = new Font(baseFont, 12, Font.BOLD);
             var head = new Paragraph($"Order №{OrderID} Create {OrderDate} Data delivery {OrderDelivery}\nПункт выдачи: {PickupPointName}\nСумма заказа: {OrderSumCost}", fontBase);
             if (ClientName != null)
-                head.Add($"\nClient name: {ClientName}");
+                head.Add(new Chunk($"\nClient name: {ClientName}", fontBase));
             document.Add(head);
             foreach (var product in Products)
             {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Reactive;
+using System.Reactive.Linq;
 using demo_trade.Data.RemoteData.Entity;
 using demo_trade.Data.Repository;
 using demo_trade.Domain;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reactive;
+using System.Reactive.Linq;
 using demo_trade.Data.RemoteData;
 using demo_trade.Data.Repository;
 using demo_trade.Domain;

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+using demo_trade.Data.RemoteData.Entity;
+
+namespace demo_trade.Data.Repository;
+
+public interface IPickupRepository
+{
+    List<PickupPoint> GetAllPickupPoints();
+}
