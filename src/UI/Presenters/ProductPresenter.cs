@@ -1,5 +1,9 @@
+using System.IO;
+using System.Threading.Tasks;
 using Avalonia.Media;
+using Avalonia.Media.Imaging;
 using demo_trade.Models;
+using demo_trade.Utils;
 
 namespace demo_trade.UI.Presenters;
 
@@ -12,6 +16,11 @@ public class ProductPresenter
     public short? DiscountAmount { get; set; } 
     public int? QuantityInStock { get; set; }
     public  string? Image { get; set; }
+    private Task<Bitmap?>? _imageBitmap;
+    /// <summary>
+    /// The picture at Image, loaded once from the image server by its file name.
+    /// </summary>
+    public Task<Bitmap?> ImageBitmap => _imageBitmap ??= ImageHelper.LoadFromRemoteByName(Path.GetFileName(Image)!);
     public int? ProductMaxDiscount { get; set; }
     public decimal? CostWithDiscount 
     { 
