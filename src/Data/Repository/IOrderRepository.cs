@@ -5,7 +5,7 @@ namespace demo_trade.Data.Repository;
 
 public interface IOrderRepository
 {
-    Order CreateOrder(Order order, List<Orderproduct> orderproducts);
+    Order? CreateOrder(Order order, List<Orderproduct> orderproducts);
 
     int GetNumberForNewOrder();
 }

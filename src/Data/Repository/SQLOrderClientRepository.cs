@@ -16,7 +16,7 @@ public class SQLOrderClientRepository : IOrderRepository
         _tradeContext = new TradeContext();
     }
 
-    public Order CreateOrder(Order order, List<Orderproduct> orderproducts)
+    public Order? CreateOrder(Order order, List<Orderproduct> orderproducts)
     {
         using (var context = _tradeContext.Database.BeginTransaction())
         {
@@ -38,6 +38,7 @@ public class SQLOrderClientRepository : IOrderRepository
             }
             catch (Exception ex)
             {
+                return null;
             }
             return order;
         }
