@@ -31,10 +31,8 @@ public class SQLOrderManagerRepository : IOrderManagerRepository
                 foreach(var orderChanged in orders)
                 {
                     var order = _tradeContext.Orders.Find(orderChanged.OrderId);
-                    if (orderChanged.OrderStatus == null) continue;
-                    if (order.Orderstatus != orderChanged.OrderStatus) order.Orderstatus = orderChanged.OrderStatus;
-                    if (orderChanged.OrderDeliveryDate == null) continue;
-                    if (order.Orderdeliverydate != orderChanged.OrderDeliveryDate)
+                    if (orderChanged.OrderStatus != null && order.Orderstatus != orderChanged.OrderStatus) order.Orderstatus = orderChanged.OrderStatus;
+                    if (orderChanged.OrderDeliveryDate != null && order.Orderdeliverydate != orderChanged.OrderDeliveryDate)
                         order.Orderdeliverydate = (DateOnly)orderChanged.OrderDeliveryDate;
                     
                     _tradeContext.SaveChanges();
