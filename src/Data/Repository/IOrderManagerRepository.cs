@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using demo_trade.Data.RemoteData.Entity;
 using demo_trade.Models;
 using Order = demo_trade.Data.RemoteData.Entity.Order;
 
