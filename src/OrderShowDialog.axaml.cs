@@ -17,7 +17,7 @@ public partial class OrderShowDialog : ReactiveWindow<OrderShowDialogViewModel>
     /// </summary>
     private static FilePickerFileType Pdf { get; } = new("All pdf")
     {
-        Patterns = new[] { ".pdf" }
+        Patterns = new[] { "*.pdf" }
     };
 
     public OrderShowDialog()

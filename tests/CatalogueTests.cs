@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using demo_trade.Data.RemoteData.Entity;
 using demo_trade.Data.Repository;
@@ -56,6 +57,19 @@ public class CatalogueTests
         Assert.Equal(ImageHelper.BASE_URL + "/default.png", products["H782T5"].Image);
         Assert.Equal(3081.80m, products["F635R4"].CostWithDiscount);
         Assert.Null(products["A112T4"].CostWithDiscount);
+    }
+
+    private class ProductWithoutManufacturer : IProductRepository
+    {
+        public List<Product>? GetProducts() => [new Product { Productarticlenumber = "Z001Z1", Productname = "Шнурки" }];
+    }
+
+    [Fact]
+    public void ProductWithoutManufacturerStillLoads()
+    {
+        var catalogue = new GuestProductViewModel(new MainWindowViewModel(), new ProductWithoutManufacturer());
+
+        Assert.Equal("1 из 1", catalogue.StatisticText);
     }
 
     [Fact]

@@ -30,16 +30,17 @@ public class LoginTests
     }
 
     [Theory]
-    [InlineData("client", "wrong", "Пароли не совпадают")]
-    [InlineData("nobody", "client", "Пользователь не найден")]
-    public void WrongCredentialsStayOnLoginWithTheirMessage(string userLogin, string password, string message)
+    [InlineData("client", "wrong")]
+    [InlineData("nobody", "client")]
+    public void WrongCredentialsStayOnLoginWithOneMessage(string userLogin, string password)
     {
         var (main, login) = StartOnLogin();
         login.UserLogin = new UserLogin { Login = userLogin, Password = password };
         login.LoginCommand.Execute().Subscribe();
 
         Assert.Same(login, main.Router.GetCurrentViewModel());
-        Assert.Equal(message, login.ErrorMessage);
+        // The message doesn't tell an unknown login from a wrong password.
+        Assert.Equal("Неверный логин или пароль", login.ErrorMessage);
     }
 
     [Fact]

@@ -70,7 +70,7 @@ public class OrderDialogTests
     }
 
     [Fact]
-    public void OrderThatTheDatabaseRefusesGetsNoNumberAndNoTicket()
+    public void OrderThatTheDatabaseRefusesGetsNoNumberAndNoTicketButCanBePlacedAgain()
     {
         var dialog = OrderDialog(null, ("F635R4", 1));
         var number = dialog.NumberOrder;
@@ -83,5 +83,10 @@ public class OrderDialogTests
         File.Delete(path);
         dialog.SaveFile(path);
         Assert.False(File.Exists(path));
+
+        dialog.PickupPointSelected = dialog.PickupPoints[0];
+        dialog.GenerateOrderCommand.Execute().Subscribe();
+        Assert.NotEqual(number, dialog.NumberOrder);
+        Assert.Equal("F635R4", PlacedOrder(dialog.NumberOrder - 1).Orderproducts.Single().Productarticlenumber);
     }
 }

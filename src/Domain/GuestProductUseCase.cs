@@ -29,8 +29,8 @@ public class GuestProductUseCase
             QuantityInStock = it.Productquantityinstock,
             Manufacturer = new Manufacturer()
             {
-                Id = it.Manufacturer.ManufacturerId,
-                Name = it.Manufacturer.ManufacturerName
+                Id = it.Manufacturer?.ManufacturerId ?? 0,
+                Name = it.Manufacturer?.ManufacturerName
             },
             Image = !string.IsNullOrEmpty(it.Imagename) ? ImageHelper.BASE_URL + "/" + it.Imagename : ImageHelper.BASE_URL + "/default.png"
         }).ToList();

@@ -17,9 +17,9 @@ public class LoginUseCase
     {
         var user = _loginRepository.GetUserByLogin(userLogin.Login);
         if (user == null)
-            throw new System.Security.Authentication.AuthenticationException("Пользователь не найден");
+            throw new System.Security.Authentication.AuthenticationException("Неверный логин или пароль");
         if (user.Userpassword != userLogin.Password)
-            throw new System.Security.Authentication.AuthenticationException("Пароли не совпадают");
+            throw new System.Security.Authentication.AuthenticationException("Неверный логин или пароль");
         return user;
     }
 }

@@ -19,10 +19,16 @@ public static class ImageHelper
         {
             HttpResponseMessage response = await httpClient.GetAsync($"{BASE_URL}/{imageName}");
             byte[] data = await response.Content.ReadAsByteArrayAsync();
-            Bitmap bimap = new Bitmap(new MemoryStream(data));
+            using Bitmap bimap = new Bitmap(new MemoryStream(data));
             // Saves a copy under the same file name in the working directory before returning a
-            // second bitmap from the same bytes.
-            bimap.Save(imageName);
+            // second bitmap from the same bytes; a copy that can't be written leaves the picture shown.
+            try
+            {
+                bimap.Save(imageName);
+            }
+            catch (Exception e) when (e is IOException or UnauthorizedAccessException)
+            {
+            }
             return new Bitmap(new MemoryStream(data));
         }
         catch (Exception)

@@ -38,6 +38,7 @@ public class SQLOrderClientRepository : IOrderRepository
             }
             catch (Exception ex)
             {
+                _tradeContext.ChangeTracker.Clear();
                 return null;
             }
             return order;
@@ -46,11 +47,12 @@ public class SQLOrderClientRepository : IOrderRepository
 
     public void Dispose()
     {
+        _tradeContext.Dispose();
         GC.SuppressFinalize(this);
     }
 
     public int GetNumberForNewOrder()
     {
-        return _tradeContext.Orders.Max(it => it.Orderid) + 1;
+        return (_tradeContext.Orders.Max(it => (int?)it.Orderid) ?? 0) + 1;
     }
 }

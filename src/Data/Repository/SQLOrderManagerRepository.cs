@@ -14,6 +14,7 @@ public class SQLOrderManagerRepository : IOrderManagerRepository
 
     public void Dispose()
     {
+        _tradeContext.Dispose();
         GC.SuppressFinalize(this);
     }
 

@@ -17,6 +17,7 @@ public class SQLProductRepository : IProductRepository
 
     public void Dispose()
     {
+        _tradeContext.Dispose();
         GC.SuppressFinalize(this);
     }
 
