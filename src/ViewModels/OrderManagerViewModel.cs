@@ -5,18 +5,11 @@ using demo_trade.Domain;
 using demo_trade.Models;
 using ReactiveUI;
 using System.Linq;
-using demo_trade.Data.Repository;
 using System;
 using System.Reactive;
-using ReactiveUI;
 using Avalonia.VisualTree;
 using demo_trade.UI.Presenters;
-using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using demo_trade.Data.RemoteData.Entity;
-using ReactiveUI;
-using demo_trade.Domain;
-using demo_trade.Data.Repository;
 
 namespace demo_trade.ViewModels;
 
@@ -27,7 +20,7 @@ public class OrderManagerViewModel: ViewModelBase, IRoutableViewModel
     public OrderManagerViewModel(IScreen screen,OrderManagerUseCase orderManagerUseCase)
     {
         _orderManagerUseCase = orderManagerUseCase;
-        _dateSource = _orderManagerUseCase.GetOrders();
+        _dataSource = _orderManagerUseCase.GetOrders();
 
         // WhenAnyValue emits the current value on subscribe, so this also fills the list once at
         // construction.
@@ -38,17 +31,17 @@ public class OrderManagerViewModel: ViewModelBase, IRoutableViewModel
         {
             // Nothing is sent when no order was edited; the dictionary is not cleared after
             // saving, so later confirms resend earlier edits.
-            if (_changedOrdes.Values.Count == 0) return;
-            _orderManagerUseCase.ChangeOrders(_changedOrdes.Values.ToList());
+            if (_changedOrders.Values.Count == 0) return;
+            _orderManagerUseCase.ChangeOrders(_changedOrders.Values.ToList());
         });
         HostScreen = screen;
     }
 
     private void DisplayList()
     {
-        // The original query order is kept in _dateSource, so sort value 0 or any value other than
+        // The original query order is kept in _dataSource, so sort value 0 or any value other than
         // 1 or 2 shows rows in that order.
-        List<OrderManager>? sortedList = _dateSource;
+        List<OrderManager>? sortedList = _dataSource;
         if (SelectedSortNumber == 1)
         {
             sortedList = sortedList.OrderByDescending(it => it.OrderSumCost).ToList();
@@ -59,17 +52,17 @@ public class OrderManagerViewModel: ViewModelBase, IRoutableViewModel
         // Orders is cleared and refilled rather than replaced, so the bound view keeps the same
         // collection instance.
         _orders.Clear();
-        foreach (var ps in sortedList)
+        foreach (var order in sortedList)
         {
-            _orders.Add(ps);
+            _orders.Add(order);
         }
     }
     public ObservableCollection<OrderManager> Orders { get => _orders; set => this.RaiseAndSetIfChanged(ref _orders, value); }
 
     private ObservableCollection<OrderManager> _orders = new();
 
-    private Dictionary<int,OrderChanged> _changedOrdes = new();
-    private List<OrderManager> _dateSource = new();
+    private Dictionary<int,OrderChanged> _changedOrders = new();
+    private List<OrderManager> _dataSource = new();
 
     private int _selectedSortNumber = 0;
     public int SelectedSortNumber { get => _selectedSortNumber; set=>this.RaiseAndSetIfChanged(ref _selectedSortNumber, value); }
@@ -84,12 +77,12 @@ public class OrderManagerViewModel: ViewModelBase, IRoutableViewModel
         if (dateDelivery.DateTime <= DateTime.Now) return;
         // Edits are merged per order id, so a date change and a status change for the same order
         // end up in one OrderChanged record.
-        if (_changedOrdes.ContainsKey(id))
+        if (_changedOrders.ContainsKey(id))
         {
-            _changedOrdes[id].OrderDeliveryDate = DateOnly.FromDateTime(dateDelivery.DateTime);
+            _changedOrders[id].OrderDeliveryDate = DateOnly.FromDateTime(dateDelivery.DateTime);
         }
         else
-            _changedOrdes.Add(id, new OrderChanged { OrderDeliveryDate = DateOnly.FromDateTime(dateDelivery.DateTime), OrderId = id });
+            _changedOrders.Add(id, new OrderChanged { OrderDeliveryDate = DateOnly.FromDateTime(dateDelivery.DateTime), OrderId = id });
     }
     
     public void OrderStatusChanged(int id, int status)
@@ -99,11 +92,11 @@ public class OrderManagerViewModel: ViewModelBase, IRoutableViewModel
         // to index 0 is never stored.
         if (status != 1) return;
         
-        if (_changedOrdes.ContainsKey(id))
+        if (_changedOrders.ContainsKey(id))
         {
-            _changedOrdes[id].OrderStatus = "Завершен";
+            _changedOrders[id].OrderStatus = "Завершен";
         }
         else
-            _changedOrdes.Add(id, new OrderChanged{OrderStatus = "Завершен", OrderId = id});
+            _changedOrders.Add(id, new OrderChanged{OrderStatus = "Завершен", OrderId = id});
     }
 }
