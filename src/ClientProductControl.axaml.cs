@@ -27,7 +27,7 @@ public partial class ClientProductControl : ReactiveUserControl<ClientProductVie
         var dialog = new OrderShowDialog();
         dialog.DataContext = interaction.Input;
 
-        var result = await dialog.ShowDialog<OrderShowDialogViewModel?>(TopLevel.GetTopLevel(this) as Window);
+        await dialog.ShowDialog<OrderShowDialogViewModel?>(TopLevel.GetTopLevel(this) as Window);
         interaction.SetOutput(true);
     }
 }

@@ -29,13 +29,13 @@ public partial class OrderShowDialog : ReactiveWindow<OrderShowDialogViewModel>
     private void NumericUpDown_ValueChanged(object? sender, NumericUpDownValueChangedEventArgs e)
     {
         var numeric = sender as NumericUpDown;
-        // The Tag names which value the view model updates; controls without a Tag or with an
-        // empty value are ignored.
+        // The Tag holds the line's article number; controls without a Tag or with an empty value
+        // are ignored.
         if (numeric!.Tag is null) return;
-        var property = numeric.Tag.ToString()!;
+        var articleNumber = numeric.Tag.ToString()!;
         if (!numeric.Value.HasValue) return;
         // The decimal value is truncated to int, so 2.9 becomes 2.
-        ViewModel!.NumericChange(property, (int)numeric.Value.Value);
+        ViewModel!.NumericChange(articleNumber, (int)numeric.Value.Value);
     }
 
     /// <summary>

@@ -25,10 +25,10 @@ public class OrderClientUseCase
 
     public Models.Order? GenerateNewOrder(PickupPoint orderPickupPoint, List<OrderProductPresenter> products, decimal orderSumCost, string? clientName = null)
     {
-        var deliveryDate = CheckProductsQuntity(products) ? 3 : 6;
+        var deliveryDays = CheckProductsQuantity(products) ? 3 : 6;
         Data.RemoteData.Entity.Order newOrder = new Data.RemoteData.Entity.Order()
         {
-            Orderdeliverydate = DateOnly.FromDateTime(DateTime.Now.AddDays(deliveryDate)),
+            Orderdeliverydate = DateOnly.FromDateTime(DateTime.Now.AddDays(deliveryDays)),
             Orderpickuppoint = orderPickupPoint.PickupPointId,
             Orderstatus = "Новый",
             ClientName = clientName,
@@ -58,7 +58,7 @@ public class OrderClientUseCase
         }
     }
 
-    private bool CheckProductsQuntity(List<OrderProductPresenter> orderProducts)
+    private bool CheckProductsQuantity(List<OrderProductPresenter> orderProducts)
     {
         foreach (var orderProduct in orderProducts)
         {

@@ -19,12 +19,12 @@ public static class ImageHelper
         {
             HttpResponseMessage response = await httpClient.GetAsync($"{BASE_URL}/{imageName}");
             byte[] data = await response.Content.ReadAsByteArrayAsync();
-            using Bitmap bimap = new Bitmap(new MemoryStream(data));
+            using Bitmap bitmap = new Bitmap(new MemoryStream(data));
             // Saves a copy under the same file name in the working directory before returning a
             // second bitmap from the same bytes; a copy that can't be written leaves the picture shown.
             try
             {
-                bimap.Save(imageName);
+                bitmap.Save(imageName);
             }
             catch (Exception e) when (e is IOException or UnauthorizedAccessException)
             {

@@ -22,9 +22,7 @@ namespace demo_trade.ViewModels
                     // Any exception from authorization becomes the shown error message and
                     // navigation does not happen.
                     var user = _loginUseCase.AutorizationByLoginAndPassword(_userLogin);
-                    SQLProductRepository sQLProductRepository = new SQLProductRepository();
-                    
-                    HostScreen.Router.Navigate.Execute(new ClientProductViewModel(HostScreen, sQLProductRepository,user));
+                    HostScreen.Router.Navigate.Execute(new ClientProductViewModel(HostScreen, new SQLProductRepository(), user));
 
                 }
                 catch (Exception e)
@@ -36,8 +34,7 @@ namespace demo_trade.ViewModels
             // Guests get the product list without a user.
             GuestCommand = ReactiveCommand.Create(() =>
             {
-                SQLProductRepository sQLProductRepository1 = new SQLProductRepository();
-                HostScreen.Router.Navigate.Execute(new GuestProductViewModel(HostScreen, sQLProductRepository1));
+                HostScreen.Router.Navigate.Execute(new GuestProductViewModel(HostScreen, new SQLProductRepository()));
             });
         }
         

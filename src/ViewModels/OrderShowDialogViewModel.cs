@@ -83,15 +83,15 @@ public class OrderShowDialogViewModel : ViewModelBase
         set => this.RaiseAndSetIfChanged(ref _productOrderList, value);
     }
 
-    public void NumericChange(string ArticleProduct, int value)
+    public void NumericChange(string articleNumber, int value)
     {
         // The count is set and the sum recomputed before a zero-count line is removed, so the
         // removed line contributes 0 to the sum.
-        ProductOrderList.First(it => it.ArticleNumber == ArticleProduct).ProductCount = value;
+        ProductOrderList.First(it => it.ArticleNumber == articleNumber).ProductCount = value;
         CalculateOrderSum();
         if (value == 0)
         {
-            ProductOrderList.Remove(ProductOrderList.First(it => it.ArticleNumber == ArticleProduct));
+            ProductOrderList.Remove(ProductOrderList.First(it => it.ArticleNumber == articleNumber));
         }
         
     }

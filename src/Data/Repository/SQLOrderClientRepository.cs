@@ -18,11 +18,11 @@ public class SQLOrderClientRepository : IOrderRepository
 
     public Order? CreateOrder(Order order, List<Orderproduct> orderproducts)
     {
-        using (var context = _tradeContext.Database.BeginTransaction())
+        using (var transaction = _tradeContext.Database.BeginTransaction())
         {
             try
             {
-                var generatedOrder = _tradeContext.Add(order);
+                _tradeContext.Add(order);
                 _tradeContext.SaveChanges();
                 foreach (var orderproduct in orderproducts)
                 {
@@ -34,9 +34,9 @@ public class SQLOrderClientRepository : IOrderRepository
                 }
 
                 _tradeContext.SaveChanges();
-                context.Commit();
+                transaction.Commit();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 _tradeContext.ChangeTracker.Clear();
                 return null;

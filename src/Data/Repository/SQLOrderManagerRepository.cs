@@ -25,7 +25,7 @@ public class SQLOrderManagerRepository : IOrderManagerRepository
 
     public bool EditRangeOrders(List<OrderChanged> orders)
     {
-        using (var context = _tradeContext.Database.BeginTransaction())
+        using (var transaction = _tradeContext.Database.BeginTransaction())
         {
             try
             {
@@ -38,10 +38,10 @@ public class SQLOrderManagerRepository : IOrderManagerRepository
                     
                     _tradeContext.SaveChanges();
                 }
-                context.Commit();
+                transaction.Commit();
                 return true;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return false;
             }

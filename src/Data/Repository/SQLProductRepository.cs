@@ -29,7 +29,7 @@ public class SQLProductRepository : IProductRepository
     public List<Product>? GetProducts()
     {
         return _tradeContext.Products
-            .Include(manfucture => manfucture.Manufacturer).Select(it => it)
+            .Include(product => product.Manufacturer)
             .ToList();
     }
 

@@ -9,9 +9,9 @@ public class ItemColorConverter : IValueConverter
 {
     public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
-        var discountAmout = (short?)value;
+        var discountAmount = (short?)value;
         // A null discount compares as false and gives white.
-        return discountAmout >15? new SolidColorBrush(Avalonia.Media.Colors.Yellow,1) : new SolidColorBrush(Avalonia.Media.Colors.White,1);
+        return discountAmount >15? new SolidColorBrush(Avalonia.Media.Colors.Yellow,1) : new SolidColorBrush(Avalonia.Media.Colors.White,1);
     }
 
     public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

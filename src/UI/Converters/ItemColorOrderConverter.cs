@@ -15,8 +15,8 @@ public class ItemColorOrderConverter : IValueConverter
         var productsList = (List<Product>)value;
 
         // An order is highlighted when any of its products has fewer than 3 in stock.
-        var quntInStockCount = productsList.Where(it => it.Productquantityinstock < 3).ToList().Count;
-        return quntInStockCount > 0 ? new SolidColorBrush(Avalonia.Media.Colors.Yellow,1) : new SolidColorBrush(Avalonia.Media.Colors.White,1);
+        var lowStockCount = productsList.Where(it => it.Productquantityinstock < 3).ToList().Count;
+        return lowStockCount > 0 ? new SolidColorBrush(Avalonia.Media.Colors.Yellow,1) : new SolidColorBrush(Avalonia.Media.Colors.White,1);
         
     }
 
