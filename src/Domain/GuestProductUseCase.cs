@@ -23,7 +23,7 @@ public class GuestProductUseCase
             ArticleNumber = it.Productarticlenumber,
             Description = it.Productdescription,
             Name = it.Productname,
-            Cost = it.Productcost == null ? decimal.Zero : Convert.ToDecimal(it.Productcost),
+            Cost = it.Productcost == null ? decimal.Zero : it.Productcost.Value,
             DiscountAmount = it.Productdiscountamount,
             ProductMaxDiscount = it.Productmaxdiscount,
             QuantityInStock = it.Productquantityinstock,

@@ -120,7 +120,7 @@ public class OrderShowDialogViewModel : ViewModelBase
         // A null discount makes CostWithDiscount null, and the ?? falls back to the undiscounted
         // cost times the count.
         decimal? sum = ProductOrderList.Sum(product => product.CostWithDiscount * product.ProductCount 
-        ?? (decimal)product.ProductCount *product.Cost
+        ?? product.ProductCount *product.Cost
         );
         if(sum is not null)
         OrderSumValue = (decimal)sum;

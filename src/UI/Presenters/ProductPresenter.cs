@@ -27,11 +27,10 @@ public class ProductPresenter
         get
         {
             const int percentToDecimal = 100;
-            decimal cost = Cost;
             // Example: Cost 200 with DiscountAmount 15 gives 200 - 30 = 170; a null discount makes
             // the whole result null.
-            decimal? discount = Cost * ((decimal?)DiscountAmount) / (decimal)percentToDecimal;
-            return cost - discount;
+            decimal? discount = Cost * DiscountAmount / percentToDecimal;
+            return Cost - discount;
         }
     }
     public Manufacturer Manufacturer { get; set; }
@@ -39,5 +38,5 @@ public class ProductPresenter
     /// Discounts of 15 and above get the highlighted background; ItemColorConverter highlights only
     /// above 15.
     /// </summary>
-    public SolidColorBrush ColorBackgroundItem => ((DiscountAmount ?? 0) < 15) ? new SolidColorBrush(Color.FromRgb(255, 255, 255), 1) : new SolidColorBrush(Color.FromRgb(255, 245, 0), 1);
+    public SolidColorBrush ColorBackgroundItem => ((DiscountAmount ?? 0) < 15) ? new SolidColorBrush(Themes.Colors.White, 1) : new SolidColorBrush(Themes.Colors.Yellow, 1);
 }

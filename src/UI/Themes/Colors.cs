@@ -8,6 +8,6 @@ public static class Colors
     /// Values given in ARGB order, with alpha first.
     /// </summary>
     public static Color White = new Color(255,255,255,255);
-    public static Color Green = new Color(255,255,245,0);
+    public static Color Yellow = new Color(255,255,245,0);
    
 }
