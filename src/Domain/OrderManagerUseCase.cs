@@ -28,7 +28,7 @@ public class OrderManagerUseCase
             Orderid = it.Orderid,
             Orderstatus = it.Orderstatus,
             PickupPointName = it.OrderpickuppointNavigation.PickupPointName,
-            ProductList = string.Join("\n",it.Orderproducts.Select(product => $"Article: {product.Productarticlenumber} Count: {product.ProductCount} Stock: {product.ProductarticlenumberNavigation.Productquantityinstock}").ToList()),
+            ProductList = string.Join("\n",it.Orderproducts.Select(product => $"Article: {product.Productarticlenumber} Count: {product.ProductCount} Stock: {product.ProductarticlenumberNavigation.Productquantityinstock}")),
             OrderSumCost = it.OrderSumCost,
             ProductStock = it.Orderproducts.Select(e => e.ProductarticlenumberNavigation).ToList()
         }).ToList();

@@ -15,7 +15,7 @@ public class ItemColorOrderConverter : IValueConverter
         var productsList = (List<Product>)value;
 
         // An order is highlighted when any of its products has fewer than 3 in stock.
-        var lowStockCount = productsList.Where(it => it.Productquantityinstock < 3).ToList().Count;
+        var lowStockCount = productsList.Count(it => it.Productquantityinstock < 3);
         return lowStockCount > 0 ? new SolidColorBrush(Avalonia.Media.Colors.Yellow,1) : new SolidColorBrush(Avalonia.Media.Colors.White,1);
         
     }
