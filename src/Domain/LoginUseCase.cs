@@ -16,9 +16,7 @@ public class LoginUseCase
     public User AutorizationByLoginAndPassword(UserLogin userLogin)
     {
         var user = _loginRepository.GetUserByLogin(userLogin.Login);
-        if (user == null)
-            throw new System.Security.Authentication.AuthenticationException("Неверный логин или пароль");
-        if (user.Userpassword != userLogin.Password)
+        if (user == null || user.Userpassword != userLogin.Password)
             throw new System.Security.Authentication.AuthenticationException("Неверный логин или пароль");
         return user;
     }
